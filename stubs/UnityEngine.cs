@@ -227,8 +227,10 @@ namespace UnityEngine {
 		static Dictionary<string, string> Read () {
 			Dictionary<string, string> keys = new Dictionary<string, string>();
 			if (File.Exists(file))
-				foreach (string line in File.ReadAllLines(file))
-					keys[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+				foreach (string line in File.ReadAllLines(file)) {
+					int equals = line.IndexOf('=');
+					keys[line.Substring(0, equals)] = line.Substring(equals + 1);
+				}
 			return keys;
 		}
 
@@ -420,9 +422,11 @@ namespace UnityEngine {
 				body.velocity.y -= 9.81f * Time.deltaTime;
 				go.transform.position += new Vector3(body.velocity.x * Time.deltaTime, body.velocity.y * Time.deltaTime, 0f);
 				Collider2D mine = go.GetComponent<Collider2D>();
+				if (mine == null)
+					continue;
 				foreach (GameObject other in live) {
 					Collider2D hit = other.GetComponent<Collider2D>();
-					if (mine == null || hit == null || other == go || other.dead || !mine.Touches(hit))
+					if (hit == null || other == go || other.dead || !mine.Touches(hit))
 						continue;
 					now.Add((mine, hit));
 					if (touching.Contains((mine, hit)))

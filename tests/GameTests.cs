@@ -13,15 +13,11 @@ public class GameTests {
 		Program.Register();
 	}
 
-	static GameObject Find (string name) {
-		return GameObject.Find(name);
-	}
-
 	static GameObject Play () {
 		game.character = menu.character.girl;
 		Engine.Load("game");
 		Program.Command("wait 0.04");
-		return Find("girl(Clone)");
+		return GameObject.Find("girl(Clone)");
 	}
 
 	static string Said (string command) {
@@ -34,7 +30,7 @@ public class GameTests {
 	}
 
 	static object[] Digits (string name) {
-		return Enumerable.Range(0, 4).Select(slot => Find(name + " " + slot).GetComponent<Animator>().values["num"]).ToArray();
+		return Enumerable.Range(0, 4).Select(slot => GameObject.Find(name + " " + slot).GetComponent<Animator>().values["num"]).ToArray();
 	}
 
 	[Fact]
@@ -46,7 +42,7 @@ public class GameTests {
 			Assert.Equal("game", Engine.level);
 			Program.Command("wait 0.02");
 			Assert.Single(Engine.objects, go => go.GetComponent<player>() != null);
-			Assert.Equal(new Vector3(-5f, 0f, 0f), Find(chosen + "(Clone)").transform.position);
+			Assert.Equal(new Vector3(-5f, 0f, 0f), GameObject.Find(chosen + "(Clone)").transform.position);
 			Assert.Equal(new object[] { 0, 0, 0, 0 }, Digits("score"));
 		}
 	}
@@ -64,7 +60,7 @@ public class GameTests {
 		Program.Command("wait 1");
 		Assert.InRange(body.velocity.y, -speedY - 0.2f, -speedY);
 		Assert.Equal(true, girl.GetComponent<Animator>().values["falling"]);
-		GameObject strands = Find("hair");
+		GameObject strands = GameObject.Find("hair");
 		Assert.Same(girl.transform, strands.GetComponent<hair>().parent);
 		Assert.Equal(girl.transform.position.x - 0.3f, strands.transform.position.x);
 		Assert.InRange(strands.transform.position.y - girl.transform.position.y, 0.5f, 0.65f);
@@ -81,7 +77,7 @@ public class GameTests {
 		Assert.Equal("game", Engine.level);
 		Program.Command("wait 0.5");
 		Assert.Equal("end", Engine.level);
-		Play().transform.position = Find("pillar(Clone)").transform.position;
+		Play().transform.position = GameObject.Find("pillar(Clone)").transform.position;
 		Program.Command("wait 0.02");
 		Assert.Equal("end", Engine.level);
 		Play().transform.position = new Vector3(-10.5f, 0f, 0f);
@@ -92,23 +88,23 @@ public class GameTests {
 	[Fact]
 	public void CupcakesScoreWhenFlownIntoOrClicked () {
 		GameObject girl = Play();
-		Find("cake(Clone)").transform.position = girl.transform.position;
+		GameObject.Find("cake(Clone)").transform.position = girl.transform.position;
 		Program.Command("wait 0.02");
 		Assert.Equal(1, game.score);
-		Assert.Null(Find("cake(Clone)"));
+		Assert.Null(GameObject.Find("cake(Clone)"));
 
 		Play();
 		Assert.Contains("sound: beep", Said("click cake(Clone)"));
 		Assert.Equal(1, game.score);
-		Renderer look = Find("explosion(Clone)").GetComponent<Renderer>();
+		Renderer look = GameObject.Find("explosion(Clone)").GetComponent<Renderer>();
 		bool[] shown = Enumerable.Range(0, 40).Select(frame => { Program.Command("wait 0.02"); return look.enabled; }).ToArray();
 		Assert.Contains(true, shown);
 		Assert.Contains(false, shown);
 		Assert.Equal("particles", look.sortingLayerName);
 		Program.Command("wait 1.5");
-		Assert.NotNull(Find("explosion(Clone)"));
+		Assert.NotNull(GameObject.Find("explosion(Clone)"));
 		Program.Command("wait 0.2");
-		Assert.Null(Find("explosion(Clone)"));
+		Assert.Null(GameObject.Find("explosion(Clone)"));
 		Assert.Equal("game", Engine.level);
 	}
 
@@ -117,8 +113,8 @@ public class GameTests {
 		game.character = menu.character.girl;
 		Engine.Load("game");
 		Program.Command("wait 0.02");
-		UnityEngine.Object.Destroy(Find("girl(Clone)"));
-		Material back = Find("background").GetComponent<Renderer>().material;
+		UnityEngine.Object.Destroy(GameObject.Find("girl(Clone)"));
+		Material back = GameObject.Find("background").GetComponent<Renderer>().material;
 		float offset = back.mainTextureOffset.x;
 		Dictionary<GameObject, float> born = new Dictionary<GameObject, float>();
 		for (int frame = 0; frame < 300; frame++) {
@@ -165,7 +161,7 @@ public class GameTests {
 			game.score = score;
 			Engine.Load("end");
 			Program.Command("wait 0.02");
-			Assert.Equal("Record: 7", Find("record").GetComponent<GUIText>().text);
+			Assert.Equal("Record: 7", GameObject.Find("record").GetComponent<GUIText>().text);
 		}
 	}
 
@@ -174,9 +170,9 @@ public class GameTests {
 		game.score = 5;
 		Engine.Load("end");
 		Program.Command("wait 0.02");
-		Assert.Equal("Final Score: 5", Find("final score").GetComponent<GUIText>().text);
-		Assert.True(Find("phrase").GetComponent<Renderer>().enabled);
-		Assert.Equal(80f / 9f - 0.75f, Find("menu").transform.position.x, 3);
+		Assert.Equal("Final Score: 5", GameObject.Find("final score").GetComponent<GUIText>().text);
+		Assert.True(GameObject.Find("phrase").GetComponent<Renderer>().enabled);
+		Assert.Equal(80f / 9f - 0.75f, GameObject.Find("menu").transform.position.x, 3);
 		Program.Command("click");
 		Assert.Equal("end", Engine.level);
 		Program.Command("click");
@@ -185,7 +181,7 @@ public class GameTests {
 		game.score = 6;
 		Engine.Load("end");
 		Program.Command("wait 0.02");
-		Assert.False(Find("phrase").GetComponent<Renderer>().enabled);
+		Assert.False(GameObject.Find("phrase").GetComponent<Renderer>().enabled);
 		Program.Command("click menu");
 		Assert.Equal("menu", Engine.level);
 	}
