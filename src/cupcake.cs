@@ -21,7 +21,7 @@ public class cupcake : MonoBehaviour {
 	AudioSource.PlayClipAtPoint(beep, transform.position);
 	
 	//Create explosion effect
-	GameObject boom = Instantiate(explosion,transform.position,Quaternion.identity) as GameObject;
+	Instantiate(explosion,transform.position,Quaternion.identity);
 	
 	//Award score
 	game.score += 1;

@@ -27,6 +27,6 @@ public class spawnCupcake : MonoBehaviour {
 		// The integer Range excludes its upper bound, so y is a whole number from -3 to 3.
 		Vector3 pos = new Vector3(spawnPosition.position.x, (float)Random.Range(-3, 4), 0f);
 
-		GameObject tempCake = Instantiate(cake, pos, Quaternion.identity) as GameObject;		
+		Instantiate(cake, pos, Quaternion.identity);		
 	}
 }

@@ -27,6 +27,6 @@ public class spawnPillar : MonoBehaviour {
 		// Gives a whole-number height from -2 to 2, since the integer upper bound is excluded.
 		Vector3 pos = new Vector3(spawnPosition.position.x, (float)Random.Range(-2, 3), 0f);
 		
-		GameObject tempCake = Instantiate(pillar, pos, Quaternion.identity) as GameObject;		
+		Instantiate(pillar, pos, Quaternion.identity);		
 	}
 }
