@@ -25,11 +25,11 @@ public class numbers : MonoBehaviour {
 		if (slot == 0)
 			num = score % 10;
 		else if (slot == 1)
-			num = (int)((score / 10) % 10);
+			num = (score / 10) % 10;
 		else if (slot == 2)
-			num = (int)((score / 100) % 10);
+			num = (score / 100) % 10;
 		else if (slot == 3)
-			num = (int)((score / 1000) % 10);
+			num = (score / 1000) % 10;
 		anim.SetInteger("num", num);
 	}
 }

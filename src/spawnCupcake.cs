@@ -25,7 +25,7 @@ public class spawnCupcake : MonoBehaviour {
 
 	private void CreateCake(){
 		// The integer Range excludes its upper bound, so y is a whole number from -3 to 3.
-		Vector3 pos = new Vector3(spawnPosition.position.x, (float)Random.Range(-3, 4), 0f);
+		Vector3 pos = new Vector3(spawnPosition.position.x, Random.Range(-3, 4), 0f);
 
 		Instantiate(cake, pos, Quaternion.identity);		
 	}

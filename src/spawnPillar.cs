@@ -25,7 +25,7 @@ public class spawnPillar : MonoBehaviour {
 	
 	private void CreatePillar(){
 		// Gives a whole-number height from -2 to 2, since the integer upper bound is excluded.
-		Vector3 pos = new Vector3(spawnPosition.position.x, (float)Random.Range(-2, 3), 0f);
+		Vector3 pos = new Vector3(spawnPosition.position.x, Random.Range(-2, 3), 0f);
 		
 		Instantiate(pillar, pos, Quaternion.identity);		
 	}
